@@ -9,9 +9,8 @@ public class AndroidBackBtn : MonoBehaviour {
 
 		//ブラウザアプリとかでバックボタンにアクション設定するならこの辺で
 	void Update () {
-		// GetKey is true on every frame the key is held, so the dialog call repeats for as long as
-		// it is down.
-		if(Input.GetKey(KeyCode.Escape) || Input.GetKey(KeyCode.Menu)||Input.GetKey(KeyCode.Home) ){
+		// GetKeyDown is true only on the frame the key goes down, so one press asks once.
+		if(Input.GetKeyDown(KeyCode.Escape) || Input.GetKeyDown(KeyCode.Menu)||Input.GetKeyDown(KeyCode.Home) ){
 			Aid.showDialog();
 		}
 	}

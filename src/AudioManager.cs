@@ -56,15 +56,13 @@ public class AudioManager : MonoBehaviour {
 	
 		switch(SoundName){
 		case "BGM_GameMain" :
-			// Unlike the other cases, GameMain calls Play even when it is already playing, which
-			// restarts it.
 			if( AudioBGM.BGM_GameMain.isPlaying==false){
 				allSoundStop ();
+				AudioBGM.BGM_GameMain.Play();
 			}	
-			AudioBGM.BGM_GameMain.Play();
 		break;
 		case "BGM_MainSound01" :
-			// The other names stop all sound and start only when not already playing; an unknown
+			// Each name stops all sound and starts only when not already playing; an unknown
 			// name does nothing.
 			if( AudioBGM.BGM_MainSound01.isPlaying==false){
 				allSoundStop ();

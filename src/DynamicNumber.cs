@@ -61,8 +61,8 @@ public class DynamicNumber :MonoBehaviour {
 				float x = numberPosition.x - (numberScale.x * 10 )*i;
 				tmpNumber =Instantiate(prefabNumber ,new Vector3(x,numberPosition.y,numberPosition.z),Quaternion.Euler(numberQuaternion)) as GameObject;
 				// Keys are digit indexes, so later calls reuse these objects and only swap their
-				// material.
-				numberTable.Add(i.ToString(),tmpNumber);
+				// material; a destroyed digit's entry is replaced.
+				numberTable[i.ToString()] = tmpNumber;
 				
 			}
 			tmpNumber.renderer.material = material;  

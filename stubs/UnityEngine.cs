@@ -192,7 +192,7 @@ public static class Screen {
 public enum KeyCode { Escape, Menu, Home }
 
 public static class Input {
-	public static bool GetKey(KeyCode key) { return Engine.keys.Contains(key); }
+	public static bool GetKeyDown(KeyCode key) { return Engine.keys.Contains(key); }
 }
 
 public static class Debug {

@@ -263,5 +263,7 @@ public class GameTests {
 		}
 		number.dynamicNumberAllDestroy("Score");
 		Assert.Empty(GameObject.FindGameObjectsWithTag("Score"));
+		number.dispDynamicNumber(42);
+		Assert.Equal(2, GameObject.FindGameObjectsWithTag("Score").Length);
 	}
 }
