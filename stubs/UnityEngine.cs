@@ -76,7 +76,7 @@ public class GameObject : Object {
 
 	public Renderer renderer { get { return GetComponent<Renderer>(); } }
 
-		// Null serialized fields get the serializer's value first, then Awake runs
+		// Null serialized fields get the serializer's value first, then Awake runs in the scene
 	public T AddComponent<T>() where T : Component, new() {
 		T c = new T();
 		foreach (FieldInfo f in typeof(T).GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)) {
@@ -86,7 +86,7 @@ public class GameObject : Object {
 		}
 		c.gameObject = this;
 		components.Add(c);
-		c.Call("Awake");
+		if (scene.Contains(this)) c.Call("Awake");
 		return c;
 	}
 
