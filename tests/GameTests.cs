@@ -38,8 +38,8 @@ public class GameTests {
 	[Fact]
 	public void StartUpInitialisesGalleryButtonsAndAudio() {
 		GameObject prefab = new GameObject("AudioManager");
-		prefab.AddComponent<AudioManager>();
 		Resources.Add("Prefabs/Audio/AudioManager", prefab);
+		prefab.AddComponent<AudioManager>();
 		GameManager.MsGameButtonFlg(false);
 		GameObject game = new GameObject("GameManager");
 		GameDataManager data = game.AddComponent<GameDataManager>();
