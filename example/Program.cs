@@ -37,6 +37,7 @@ class Program {
 			if (i >= args.Length) break;
 			if (args[i] == "Back") {
 				Engine.Frame(0.1f, KeyCode.Escape);
+				Engine.Frame(0.1f);
 				continue;
 			}
 			GameObject button = GameObject.Find(args[i]);

@@ -192,7 +192,7 @@ public static class Screen {
 public enum KeyCode { Escape, Menu, Home }
 
 public static class Input {
-	public static bool GetKeyDown(KeyCode key) { return Engine.keys.Contains(key); }
+	public static bool GetKeyDown(KeyCode key) { return Engine.keys.Contains(key) && !Engine.keysBefore.Contains(key); }
 }
 
 public static class Debug {
@@ -276,13 +276,14 @@ public class AndroidJavaClass : AndroidJavaObject {
 public static class Engine {
 	class Routine { public MonoBehaviour owner; public IEnumerator body; public float until; }
 
-	internal static KeyCode[] keys = new KeyCode[0];
+	internal static KeyCode[] keys = new KeyCode[0], keysBefore = new KeyCode[0];
 	static float time;
 	static List<Routine> routines = new List<Routine>();
 
-		// Start once for each new behaviour, then Update for each; Input answers true for keysDown
-	public static void Frame(float seconds, params KeyCode[] keysDown) {
-		keys = keysDown;
+		// Start once for each new behaviour, then Update for each; keysHeld are down through this frame
+	public static void Frame(float seconds, params KeyCode[] keysHeld) {
+		keysBefore = keys;
+		keys = keysHeld;
 		foreach (MonoBehaviour b in Behaviours()) {
 			if (!b || b.started) continue;
 			b.started = true;
@@ -296,7 +297,6 @@ public static class Engine {
 		foreach (Routine r in routines.ToArray()) {
 			if (time >= r.until) Step(r);
 		}
-		keys = new KeyCode[0];
 	}
 
 		// Runs a coroutine to its next WaitForSeconds

@@ -190,7 +190,8 @@ public class GameTests {
 		Assert.Equal(2, scene("SceneResults") + scene("SceneResults"));
 		new GameObject("Back").AddComponent<AndroidBackBtn>();
 		Assert.Equal(0, Count(Output(() => Engine.Frame(0.1f)), "Aid.showDialog"));
-		Assert.Equal(1, Count(Output(() => Engine.Frame(0.1f, KeyCode.Escape)), "Aid.showDialog"));
+		// Held for two frames: one press, one dialog
+		Assert.Equal(1, Count(Output(() => { Engine.Frame(0.1f, KeyCode.Escape); Engine.Frame(0.1f, KeyCode.Escape); }), "Aid.showDialog"));
 	}
 
 	[Fact]
