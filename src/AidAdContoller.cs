@@ -11,7 +11,7 @@ public class AidAdContoller : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 			//アイドル広告呼び出し
-		if (Application.loadedLevelName == "SceneResults" && GameManager.GameDataInstans.SceneMoveFlg == true){
+		if (Application.loadedLevelName == "SceneResults" && GameManager.GameDataInstance.SceneMoveFlg == true){
 			Aid.showDialog();
 			return;	
 		}

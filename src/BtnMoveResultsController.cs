@@ -10,7 +10,7 @@ public class BtnMoveResultsController : MonoBehaviour {
 	/// Called by name, e.g. through SendMessage; stageNum has to be set first.
 	/// </summary>
 	void MoveResultsActionNomal () {
-		GameManager.GameDataInstans.ResultsNo = stageNum;
+		GameManager.GameDataInstance.ResultsNo = stageNum;
 		Application.LoadLevel("SceneResults");
 	}
 

@@ -6,7 +6,7 @@ public class GameManager : MonoBehaviour
 	private	static	bool			GameManagerInitFlg;
 	
 		//GameDataInstance
-	public static	GameDataManager	GameDataInstans;
+	public static	GameDataManager	GameDataInstance;
 	
 		//CSVLoadFlg
 	public	static	bool			CSVLoadFlg;
@@ -29,14 +29,14 @@ public class GameManager : MonoBehaviour
 			GamePlayFlg = true;
 			//初期化
 			
-			GameDataInstans = transform.GetComponent<GameDataManager>();	//GameDataInstansにGameDataのComponent情報を格納
+			GameDataInstance = transform.GetComponent<GameDataManager>();	//GameDataInstanceにGameDataのComponent情報を格納
 			//GameDataを読み込む
-			GameDataInstans.LOADGameDate();
+			GameDataInstance.LOADGameDate();
 			//GameButtonFlgをONにする
 			MsGameButtonFlg(true);
 			GameManagerInitFlg = true;								//GameManagerInitFlgをTrueにして、
 			//SceneMoveFlgを解除しておく。
-			GameDataInstans.SceneMoveFlg = false;
+			GameDataInstance.SceneMoveFlg = false;
 			// The AudioManager prefab is created once per app run, at (6,0,0).
 			GameObject manager = (GameObject)Resources.Load("Prefabs/Audio/AudioManager", typeof(GameObject));
 			Instantiate(manager, new Vector3(6,0,0), Quaternion.identity);

@@ -45,7 +45,7 @@ public class GameTests {
 		GameDataManager data = game.AddComponent<GameDataManager>();
 		data.SceneMoveFlg = true;
 		string log = Output(() => game.AddComponent<GameManager>());
-		Assert.Same(data, GameManager.GameDataInstans);
+		Assert.Same(data, GameManager.GameDataInstance);
 		Assert.Contains("Init Text Load", log);
 		Assert.Equal("000000", PlayerPrefs.GetString("GalleryData"));
 		Assert.True(GameManager.MsGameButtonFlg());
@@ -108,11 +108,11 @@ public class GameTests {
 			Assert.True(ui == null);
 		}
 		Assert.False(kept == null);
-		GameManager.GameDataInstans = new GameObject("Data").AddComponent<GameDataManager>();
+		GameManager.GameDataInstance = new GameObject("Data").AddComponent<GameDataManager>();
 		BtnMoveResultsController results = new GameObject("Result").AddComponent<BtnMoveResultsController>();
 		results.stageNum = 4;
 		results.gameObject.SendMessage("MoveResultsActionNomal");
-		Assert.Equal(4, GameManager.GameDataInstans.ResultsNo);
+		Assert.Equal(4, GameManager.GameDataInstance.ResultsNo);
 		Assert.Equal("SceneResults", Application.loadedLevelName);
 	}
 
@@ -177,16 +177,16 @@ public class GameTests {
 
 	[Fact]
 	public void AidDialogOnEverySecondSceneOnResultsAndOnBackKey() {
-		GameManager.GameDataInstans = new GameObject("Data").AddComponent<GameDataManager>();
+		GameManager.GameDataInstance = new GameObject("Data").AddComponent<GameDataManager>();
 		Func<string, int> scene = level => Count(Output(() => {
 			Application.LoadLevel(level);
 			new GameObject("UI").AddComponent<AidAdContoller>();
 			Engine.Frame(0.1f);
 		}), "Aid.showDialog");
 		Assert.Equal(1, scene("ScenePlay") + scene("ScenePlay"));
-		GameManager.GameDataInstans.SceneMoveFlg = false;
+		GameManager.GameDataInstance.SceneMoveFlg = false;
 		Assert.Equal(1, scene("SceneResults") + scene("SceneResults"));
-		GameManager.GameDataInstans.SceneMoveFlg = true;
+		GameManager.GameDataInstance.SceneMoveFlg = true;
 		Assert.Equal(2, scene("SceneResults") + scene("SceneResults"));
 		new GameObject("Back").AddComponent<AndroidBackBtn>();
 		Assert.Equal(0, Count(Output(() => Engine.Frame(0.1f)), "Aid.showDialog"));
