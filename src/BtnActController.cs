@@ -43,12 +43,11 @@ public class BtnActController : MonoBehaviour {	//■タイトルボタン制御
 	
 	public void callAppliPromotion() {									//アプリプロモーション
 		Debug.Log("[Button] callAppliPromotion");
-		// Shows the AMoAd wall through its Android plugin; the variable name is shared with the
-		// icon code.
-		AndroidJavaClass iconController = new AndroidJavaClass("com.amoad.amoadsdk.unity.WallPlugin");
+		// Shows the AMoAd wall through its Android plugin.
+		AndroidJavaClass wallPlugin = new AndroidJavaClass("com.amoad.amoadsdk.unity.WallPlugin");
 		AndroidJavaClass unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
 		AndroidJavaObject activity = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity");
-		iconController.CallStatic("showWall", activity);
+		wallPlugin.CallStatic("showWall", activity);
 
 	}
 
