@@ -5,7 +5,7 @@ public class DynamicNumber :MonoBehaviour {
 	
 	Vector3 numberPosition;
 	Vector3 numberScale;
-    Vector3 numberQuaternion;
+    Vector3 numberRotation;
     Color numberColor;
 
 	string numberTag;
@@ -14,10 +14,10 @@ public class DynamicNumber :MonoBehaviour {
 	/// <summary>
 	/// A MonoBehaviour built with new instead of AddComponent is not attached to a GameObject.
 	/// </summary>
-	public DynamicNumber(Vector3 position,Vector3 scale,Vector3 quaternion,Color color,string tag){
+	public DynamicNumber(Vector3 position,Vector3 scale,Vector3 rotation,Color color,string tag){
 		numberPosition = position;
 		numberScale = scale;
-		numberQuaternion =quaternion;
+		numberRotation =rotation;
         numberColor = color;
 		numberTag = tag;
 		numberTable = new Hashtable ();
@@ -27,7 +27,7 @@ public class DynamicNumber :MonoBehaviour {
 	public void setNumberPosition(Vector3 position){
 		numberPosition = position;
 	}
-	public void setNumberScalse(Vector3 scale){
+	public void setNumberScale(Vector3 scale){
 		numberScale = scale;
 	}
 
@@ -59,7 +59,7 @@ public class DynamicNumber :MonoBehaviour {
 				// Digits run right to left from numberPosition, one per 10*scale.x, e.g. scale.x
 				// 0.5 spaces them 5 apart.
 				float x = numberPosition.x - (numberScale.x * 10 )*i;
-				tmpNumber =Instantiate(prefabNumber ,new Vector3(x,numberPosition.y,numberPosition.z),Quaternion.Euler(numberQuaternion)) as GameObject;
+				tmpNumber =Instantiate(prefabNumber ,new Vector3(x,numberPosition.y,numberPosition.z),Quaternion.Euler(numberRotation)) as GameObject;
 				// Keys are digit indexes, so later calls reuse these objects and only swap their
 				// material; a destroyed digit's entry is replaced.
 				numberTable[i.ToString()] = tmpNumber;
