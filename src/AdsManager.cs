@@ -6,12 +6,11 @@ public class AdsManager : MonoBehaviour{
 	void Awake(){
 	
 			//ここでViewSizeを確定して設置
-		int adSizeY = Screen.height*50/68;
-		int adSizeX = Screen.width;
+		int marginTop = Screen.height*50/68;
 		
 		// View id 1 is the one the show and hide scripts switch; the top margin is 50/68 of the
 		// screen height.
-		ImobileIconController.createAdIcon(1, 5, 0, adSizeY, 0, 0, 0, 0, false);
+		ImobileIconController.createAdIcon(1, 5, 0, marginTop, 0, 0, 0, 0, false);
 		ImobileIconController.setIconViewEnabled(1, true);
 	}
 	
@@ -19,9 +18,7 @@ public class AdsManager : MonoBehaviour{
 	IEnumerator Start () {
 		
 		// AidFlg is set to true two seconds after the first Start that finds it false.
-		bool AidFlg = GameinfoScript.getAidFlg();
-		
-		if(AidFlg==false){
+		if(GameinfoScript.getAidFlg()==false){
 			yield return new WaitForSeconds(2);
 			GameinfoScript.setAidFlg(true);
 		}

@@ -16,8 +16,8 @@ public class GameinfoScript : MonoBehaviour {
 	/// <summary>
 	/// AdsManager sets this to true two seconds after start.
 	/// </summary>
-	public static void setAidFlg (bool disaAid){
-		AidFlg = disaAid;
+	public static void setAidFlg (bool flg){
+		AidFlg = flg;
 	}
 
 	public static bool getAidFlg (){

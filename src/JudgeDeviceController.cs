@@ -13,8 +13,7 @@ public class JudgeDeviceController : MonoBehaviour {
 		float y = Screen.height;
 		float x = Screen.width;
 		// Exact equality: 320x480 gives 480 == 480, 640x1136 gives 960 != 1136.
-		float a =  x * 3 / 2;
-		if(a == y){
+		if(x * 3 / 2 == y){
 			// Never set back to false, so it stays true once any Awake has set it.
 			flag4s = true ;
 		}
