@@ -24,7 +24,7 @@ public class GameDataManager : MonoBehaviour {
 	
 	
 		// Use this for initialization
-	public void LOADGameDate () {
+	public void LOADGameData () {
 	                                                    //■GameDataロードクラス。
 			//初回起動はTrue判定→データがセットされていない。
 		if(!PlayerPrefs.HasKey(PrsDataName)) {	//PlayerPrefsの値がなかったら
@@ -33,32 +33,32 @@ public class GameDataManager : MonoBehaviour {
 			PrsData = PrsDataInit;
 			// On first launch the all-zero string is written at once, so later runs go the load
 			// path.
-			SetPrsDate();
+			SetPrsData();
 			Debug.Log(this.GetType().FullName + ": Init Text Load");
 		}else{									//PlayerPrefsの値があったら
 				//SETしてある情報をロードする
 			
-			GetPrsDate();
+			GetPrsData();
 			Debug.Log(this.GetType().FullName + ": Text Load OK");
 		}
 	}
-	public void SAVEGameDate (int Index, char Data) {
+	public void SAVEGameData (int Index, char Data) {
 		
 			//ComicsRead
 		PrsData = PrsData.Substring(0, Index) + Data + PrsData.Substring(Index + 1);
-        SetPrsDate();
+        SetPrsData();
 	}
 	
 	
 		//PlayerPrefsセット（プライベート関数）
-	private void SetPrsDate()
+	private void SetPrsData()
 	{
 		PlayerPrefs.SetString(PrsDataName, PrsData); //保存するNameの値を格納する
 		Debug.Log("Save_PrsData=" + PrsData);
 	}	
 	
 		//PlayerPrefsゲット（プライベート関数）
-	private void GetPrsDate()
+	private void GetPrsData()
 	{
 		PrsData = PlayerPrefs.GetString(PrsDataName); //保存したNameの値を取得する
 		Debug.Log("Load_PrsData=" + PrsData);
@@ -77,7 +77,7 @@ public class GameDataManager : MonoBehaviour {
 		Debug.Log("setAllPlayerPrefs");
 		// Marks all six entries as "1" and saves.
 		PrsData=PrsDataMAX;
-		SetPrsDate();
+		SetPrsData();
 
 	}
 }

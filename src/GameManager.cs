@@ -31,7 +31,7 @@ public class GameManager : MonoBehaviour
 			
 			GameDataInstance = transform.GetComponent<GameDataManager>();	//GameDataInstanceにGameDataのComponent情報を格納
 			//GameDataを読み込む
-			GameDataInstance.LOADGameDate();
+			GameDataInstance.LOADGameData();
 			//GameButtonFlgをONにする
 			MsGameButtonFlg(true);
 			GameManagerInitFlg = true;								//GameManagerInitFlgをTrueにして、

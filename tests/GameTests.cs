@@ -58,9 +58,9 @@ public class GameTests {
 	public void GalleryDataLoadsSavesAndClears() {
 		PlayerPrefs.SetString("GalleryData", "010000");
 		GameDataManager data = new GameObject("Data").AddComponent<GameDataManager>();
-		Assert.Contains("Text Load OK", Output(data.LOADGameDate));
+		Assert.Contains("Text Load OK", Output(data.LOADGameData));
 		Assert.Equal("010000", data.PrsData);
-		data.SAVEGameDate(3, '1');
+		data.SAVEGameData(3, '1');
 		Assert.Equal("010100", PlayerPrefs.GetString("GalleryData"));
 		data.setAllPlayerPrefs();
 		Assert.Equal("111111", PlayerPrefs.GetString("GalleryData"));
